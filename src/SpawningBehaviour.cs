@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class SpawningBehaviour : MonoBehaviour
+{
+    public GameObject nextBrick;
+    public Stages currentStage;
+
+    public Transform[] spawners = new Transform[8];
+    public GameObject[] bricks = new GameObject[4];
+
+    private int randoMin = 0;
+    private int randoMax = 0;
+
+    public bool canSpawn;
+    // Start is called before the first frame update
+    void Start()
+    {
+        canSpawn = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(currentStage.hitCounter % 7 == 0)
+        {
+            canSpawn = true;
+        }
+    }
+
+    public int SpawnBricks()
+    {
+        int spawning = 0;
+        
+
+        if (canSpawn)
+        {
+            foreach (Transform bricker in spawners)
+            {
+                spawning = Random.Range(randoMin, randoMax);
+                nextBrick = bricks[spawning];
+                Instantiate(nextBrick, bricker.transform.position, bricker.transform.rotation);
+                canSpawn = false;
+            }
+            return 1;
+        }
+        else
+        {
+            return 0;
+        }
+
+        
+    }
+}
