@@ -41,7 +41,7 @@ public struct Quaternion
 
 public class GameObject
 {
-    // The live objects; a prefab is kept out
+    // The live objects
     public static readonly List<GameObject> scene = new();
     static readonly HashSet<MonoBehaviour> started = new();
     static readonly HashSet<(Collider2D, Collider2D)> touching = new();
@@ -67,7 +67,7 @@ public class GameObject
 
     public static GameObject FindGameObjectWithTag(string tag) => scene.FirstOrDefault(live => live.tag == tag);
 
-    // Start for each behaviour that has not had it, Update for each live one, then new contacts
+    // Start once, Update while live, then the contacts that begin
     public static void Frame()
     {
         List<MonoBehaviour> behaviours = All<MonoBehaviour>();
@@ -93,7 +93,7 @@ public class GameObject
                 }
                 else if (touching.Add((box, other)))
                 {
-                    // From the other box towards this one, along the axis where they overlap less
+                    // From the other box to this one, on the axis of least overlap
                     var contact = new ContactPoint2D { normal = overlapX < overlapY ? new(Math.Sign(dx), 0) : new(0, Math.Sign(dy)) };
                     foreach (MonoBehaviour behaviour in box.gameObject.components.OfType<MonoBehaviour>())
                     {
@@ -119,7 +119,7 @@ public class Component
 
     public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-    // A copy of the prefab, its tag and its components' fields, in the scene
+    // Copies the tag and the components' fields into the scene
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
         var copy = new GameObject { tag = original.tag };
@@ -150,9 +150,9 @@ public class Transform : Component
 
 public class MonoBehaviour : Component
 {
-    // The engine calls the scripts' messages by name, private ones too
+    // The engine calls the scripts' private messages by name
     internal void Send(string message, params object[] arguments) =>
-        GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, arguments);
+        GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, arguments);
 }
 
 // A box of this size, centred on the transform
@@ -203,7 +203,6 @@ public static class Random
 {
     static readonly System.Random generator = new();
 
-    // max excluded; min when the two are equal
     public static int Range(int min, int max) => generator.Next(min, max);
 }
 

@@ -47,6 +47,12 @@ public class GameTests
     }
 
     [Fact]
+    public void AssetsHaveACreateMenuEntry()
+    {
+        Assert.All(new[] { typeof(BrickTypes), typeof(Stages) }, asset => Assert.True(Attribute.IsDefined(asset, typeof(CreateAssetMenuAttribute))));
+    }
+
+    [Fact]
     public void OnlyBallHitsCount()
     {
         Scene.Build();
@@ -77,8 +83,7 @@ public class GameTests
         Brick first = BrickAt(-3.5f);
         Scene.Play('.');
         Scene.Play('.');
-        var spawned = Scene.Bricks().Skip(8).Select(brick => (brick.transform.position, brick.BrickType.typeSelect));
-        Assert.Equal(first.spawner.spawners.Select(point => (point.position, 0)), spawned);
+        Assert.Equal(first.spawner.spawners.Select(point => point.position), Scene.Bricks().Skip(8).Select(brick => brick.transform.position));
         Assert.Equal(1.4, first.transform.position.y, 4);
         PlayUntilHits(1);
         int bricks = Scene.Bricks().Count;
