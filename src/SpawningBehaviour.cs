@@ -34,11 +34,11 @@ public class SpawningBehaviour : MonoBehaviour
 
         if (canSpawn)
         {
-            foreach (Transform bricker in spawners)
+            foreach (Transform spawnPoint in spawners)
             {
                 spawning = Random.Range(randoMin, randoMax);
                 nextBrick = bricks[spawning];
-                Instantiate(nextBrick, bricker.transform.position, bricker.transform.rotation);
+                Instantiate(nextBrick, spawnPoint.position, spawnPoint.rotation);
                 canSpawn = false;
             }
             return 1;
