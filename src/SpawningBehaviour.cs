@@ -29,15 +29,11 @@ public class SpawningBehaviour : MonoBehaviour
 
     public int SpawnBricks()
     {
-        int spawning = 0;
-        
-
         if (canSpawn)
         {
             foreach (Transform spawnPoint in spawners)
             {
-                spawning = Random.Range(randoMin, randoMax);
-                nextBrick = bricks[spawning];
+                nextBrick = bricks[Random.Range(randoMin, randoMax)];
                 Instantiate(nextBrick, spawnPoint.position, spawnPoint.rotation);
                 canSpawn = false;
             }
